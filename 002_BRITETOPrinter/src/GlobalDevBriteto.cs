@@ -1,0 +1,48 @@
+using System.Text;
+using BRITETO.Printer;
+
+namespace Common
+{
+    /// <summary>
+    /// The connected printer, handed in by the program at start.
+    /// </summary>
+    public static class GlobalDevBriteto
+    {
+        public static BasePrinter Printer = null;
+
+        public static string ModelName
+        {
+            get { return Printer.ModelName; }
+        }
+
+        /// <summary>
+        /// Asks the printer for the COM setting kept under key. True with the value, and the
+        /// answer's bytes as hex, when it answers.
+        /// </summary>
+        public static bool GetTheBritetoCfgCom( int key, ref string value, ref string answer )
+        {
+            return GetTheBritetoCfg( key, ref value, ref answer );
+        }
+
+        /// <summary>
+        /// Asks the printer for its Bluetooth setting, as GetTheBritetoCfgCom does.
+        /// </summary>
+        public static bool GetTheBritetoCfgBt( ref string value, ref string answer )
+        {
+            return GetTheBritetoCfg( Command.PARA_CFGBT, ref value, ref answer );
+        }
+
+        private static bool GetTheBritetoCfg( int key, ref string value, ref string answer )
+        {
+            value = Printer.GetPrinterAnyInfo( Command.ESC_READ_PARA( key ) );
+            if ( value == "" ) return false;
+            StringBuilder sb = new StringBuilder();
+            foreach ( byte b in Encoding.GetEncoding( Printer.GetLanguageString() ).GetBytes( value ) )
+            {
+                sb.AppendFormat( "{0:X2} ", b );
+            }
+            answer = sb.ToString().Trim();
+            return true;
+        }
+    }
+}
