@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Common;
 using BRITETO.Printer;
-using BRITETO.PromptForm;
 using BRITETO.Printer.Settings;
 using BRITETO.PrinterSetting;
 

@@ -2,10 +2,10 @@ using System;
 using System.Collections;
 using System.Text;
 using System.IO.Ports;
-using BRITETO.PromptForm;
 using System.Windows.Forms;
 using System.IO;
 using BRITETO.Printer;
+using BRITETO.Printer.malg;
 
 namespace BRITETO.Printer.FunctionSimple
 {
@@ -300,33 +300,17 @@ namespace BRITETO.Printer.FunctionSimple
             }
         }
 
-        private void PrintFile()
-        {
-            for ( int i = 0; i < SendString.Count; i++ )
-            {
-                messageInfo = SendString[i].ToString();
-                //打印数据
-                Printing();
-            }
-        }
-
         /// <summary>
         /// 打印测试数据
         /// </summary>
         private void btnSending_Click( object sender, EventArgs e )
         {
-            // In block mode the text box is not checked. Every stored block is sent, then the
-            // timer starts if repeat is on.
+            // In block mode the text box is not checked. PrintTestInfo sends every stored
+            // block, and Printing starts the timer if repeat is on.
             if ( isOutMemory )
             {
                 //打印数据
-                PrintFile();
-                if ( this.btnSending.Text == btnStart && checkBoxRecycle.Checked == true )
-                {
-                    TimControl.Enabled = true;
-                    btnClear.Enabled = false;
-                    timeSend( true );
-                }
+                Printing();
             }
             else
             {
@@ -516,7 +500,9 @@ namespace BRITETO.Printer.FunctionSimple
             int i;
             string retStr = "";
             txtinfo.Replace( "0x", "" );
-            string[] ss = txtinfo.Split( ' ' );
+            string[] ss = txtinfo.Split( new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries );
+            byte[] bytes = new byte[ss.Length];
+            int n = 0;
             foreach ( string s1 in ss )
             {
                 s1.Replace( "0x", " " );
@@ -527,9 +513,10 @@ namespace BRITETO.Printer.FunctionSimple
             {
                 //将分割得到的字符串转化成10进制整数
                 i = Convert.ToInt32( s2, 16 );
-                //将Unicode值i强制转成单字符字符
-                retStr += Char.ConvertFromUtf32( i );
+                bytes[n++] = ( byte )i;
             }
+            //按打印机的编码转回字符串
+            retStr = Encoding.GetEncoding( printer.GetLanguageString() ).GetString( bytes );
             return retStr;
         }
 
@@ -544,7 +531,7 @@ namespace BRITETO.Printer.FunctionSimple
             int j = 0;
             int i = 0;
 
-            byte[] bytemsg = new byte[Message.Length];
+            byte[] bytemsg = new byte[Encoding.GetEncoding( printer.GetLanguageString() ).GetByteCount( Message )];
             for ( int m = 0; m < bytemsg.Length; m++ )
             {
                 bytemsg[m] = 0;
@@ -562,7 +549,7 @@ namespace BRITETO.Printer.FunctionSimple
             {
                 int value = b;
                 retStr = string.Format( "0x{0:X2}", value ) + " ";
-                bytemsg[i++] = Convert.ToByte( retStr );
+                bytemsg[i++] = Convert.ToByte( retStr.Trim(), 16 );
             }
             return bytemsg;
         }
@@ -586,27 +573,19 @@ namespace BRITETO.Printer.FunctionSimple
         }
 
         /// <summary>
-        /// Text mode turns LF into CR LF and encodes with the system default code page, not the
-        /// printer code page used when loading files.
+        /// Text mode turns LF into CR LF and encodes with the printer code page used when loading
+        /// files. In block mode every stored block is sent once, in order.
         /// </summary>
         public void PrintTestInfo()
         {
-            string message = messageInfo;
             bool printText = rbtnText.Checked;
-            if ( isOutMemory )
+            ArrayList messages = isOutMemory ? SendString : new ArrayList { messageInfo };
+            foreach ( string block in messages )
             {
-                for ( int i = 0; i < SendString.Count; i++ )
-                {
-                    messageInfo = SendString[i].ToString();
-                    //打印数据
-                    Printing();
-                }
-            }
-            else
-            {
+                string message = block;
                 if ( printText )
                 {
-                    byte[] data = System.Text.Encoding.Default.GetBytes( message.Replace( "\n", "\r\n" ) );
+                    byte[] data = Encoding.GetEncoding( printer.GetLanguageString() ).GetBytes( message.Replace( "\n", "\r\n" ) );
                     printer.DirectIO( data, 0, data.Length );
                 }
                 else

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Threading;
 using System.IO;
+using BRITETO.Printer.malg;
 
 namespace BRITETO.Printer.FunctionSimple
 {
@@ -337,14 +338,17 @@ namespace BRITETO.Printer.FunctionSimple
         {
             int tmfonts;
             string Message = "";
-            // Every space-separated token must be a hex code point. A double or trailing space
-            // makes an empty token, and Convert.ToInt32 throws on it.
-            string[] hh = txtinfo.Split(' ');
+            // Every space-separated token is a byte in hex; empty tokens are skipped. The bytes are
+            // decoded with the printer's encoding.
+            string[] hh = txtinfo.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            byte[] bytes = new byte[hh.Length];
+            int n = 0;
             foreach (string txt in hh)
             {
                 tmfonts = Convert.ToInt32(txt, 16);
-                Message += Char.ConvertFromUtf32(tmfonts);
+                bytes[n++] = (byte)tmfonts;
             }
+            Message = System.Text.Encoding.GetEncoding(printer.GetLanguageString()).GetString(bytes);
             return Message;
         }
 
@@ -352,7 +356,7 @@ namespace BRITETO.Printer.FunctionSimple
         {
             String s = "";
             int j = 0, k = 0;
-            byte[] data = new byte[Message.Length];
+            byte[] data = new byte[System.Text.Encoding.GetEncoding(printer.GetLanguageString()).GetByteCount(Message)];
             for (int m = 0; m < data.Length; m++)
                 data[m] = 0x00;
             byte bInfo;
@@ -366,7 +370,7 @@ namespace BRITETO.Printer.FunctionSimple
             foreach (int i in data)
             {
                 s = string.Format("0x{0:X2}", i) + " ";
-                data[k++] = Convert.ToByte(s);
+                data[k++] = Convert.ToByte(s.Trim(), 16);
             }
             return data;
         }
