@@ -14,9 +14,9 @@ namespace BRITETO.Tests
         public readonly StandInPrinter Device;
         public readonly string PrintFile = Path.GetTempFileName();
 
-        public StandIn()
+        public StandIn( int port = 0 )
         {
-            Device = new StandInPrinter( 0, PrintFile );
+            Device = new StandInPrinter( port, PrintFile );
             Device.Start();
         }
 
