@@ -12,10 +12,6 @@ namespace BRITETO.Printer.FunctionSimple
     public class FormMain : Form
     {
         private BasePrinter printer;
-        private Button btnPrintText;
-        private Button btnPrintText2;
-        private Button btnSetingIDSN;
-        private Button btnAdvancedSettings;
 
         public FormMain( BasePrinter printer )
         {
@@ -25,26 +21,26 @@ namespace BRITETO.Printer.FunctionSimple
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.StartPosition = FormStartPosition.CenterScreen;
-            btnPrintText = AddButton( "Print test", () =>
+            AddButton( "Print test", () =>
             {
                 FormPrintText form = new FormPrintText();
                 form.SetPrinter( printer );
                 return form;
             } );
-            btnPrintText2 = AddButton( "Print test 2", () =>
+            AddButton( "Print test 2", () =>
             {
                 FormPrintText2 form = new FormPrintText2( false );
                 form.SetPrinter( printer );
                 return form;
             } );
-            btnSetingIDSN = AddButton( "Printer name", () =>
+            AddButton( "Printer name", () =>
             {
                 FormSetingIDSN_Dealer form = new FormSetingIDSN_Dealer();
                 form.SetPrinter( printer );
                 form.IsDealer = Program.ProgramType != "-Factory";
                 return form;
             } );
-            btnAdvancedSettings = AddButton( GlobalLangVar.SLang_All_00210172_13, () =>
+            Button btnAdvancedSettings = AddButton( GlobalLangVar.SLang_All_00210172_13, () =>
             {
                 FormAdvancedSettings form = new FormAdvancedSettings();
                 form.SetPrinter( printer );

@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 using BRITETO.Printer;
 
@@ -34,7 +33,7 @@ namespace BRITETO.Printer.Settings
             btnRead.Click += ( sender, e ) => ReadValue();
             btnSave.Text = "Save";
             btnSave.SetBounds( 230, 55, 95, 30 );
-            btnSave.Click += ( sender, e ) => M_Printer.SetDeviceAnyInfo( cboValue.Text.Trim(), Command.ESC_WRITE_PARA( paraKey ) );
+            btnSave.Click += ( sender, e ) => M_Printer.SetDeviceAnyInfo( cboValue.Text.Trim(), Command.ESC_WRITE_PARA( this.paraKey ) );
             this.Controls.AddRange( new Control[] { labValue, cboValue, btnRead, btnSave } );
             this.Load += ( sender, e ) => ReadValue();
         }
