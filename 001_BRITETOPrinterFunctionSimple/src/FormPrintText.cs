@@ -256,9 +256,13 @@ namespace BRITETO.Printer.FunctionSimple
                 string filepath = txtPath.Text.Trim();
                 // The file is opened before the try, so a failure to open it does not reach the
                 // message box below.
-                using ( BinaryReader BinRead = new BinaryReader( System.IO.File.Open( filepath, FileMode.Open ) ) )
+                using ( BinaryReader BinRead = new BinaryReader( System.IO.File.Open( filepath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite ) ) )
                 {
                     byte[] bytes = new byte[409600];
+                    // One decoder for the whole file, so a character split across two blocks
+                    // is decoded whole.
+                    Decoder decoder = Encoding.GetEncoding( printer.GetLanguageString() ).GetDecoder();
+                    char[] chars = new char[Encoding.GetEncoding( printer.GetLanguageString() ).GetMaxCharCount( bytes.Length )];
                     txtBoxTest.Text = "";
                     try
                     {
@@ -270,7 +274,7 @@ namespace BRITETO.Printer.FunctionSimple
                         while ( true )
                         {
                             int ret = BinRead.BaseStream.Read( bytes, 0, bytes.Length );
-                            strRead = Encoding.GetEncoding( printer.GetLanguageString() ).GetString( bytes, 0, ret );
+                            strRead = new string( chars, 0, decoder.GetChars( bytes, 0, ret, chars, 0, ret < bytes.Length ) );
                             // In hex mode each byte becomes "0xNN ", so bytes 0x0A and 0xFF give
                             // "0x0A 0xFF ".
                             string curContent = this.rbtnText.Checked ? strRead : ToHexString( bytes, 0, ret );
@@ -431,12 +435,15 @@ namespace BRITETO.Printer.FunctionSimple
         public void timeClick( Object sender, EventArgs e )
         {
             // The text boxes stay read-only while the send runs and are unlocked afterwards. The
-            // button switches to Stop so the next click ends the repetition.
+            // button switches to Stop so the next click ends the repetition; an empty text box
+            // ends it at once.
             txtIsReadonly();
             this.SendCount++;
             this.btnSending.Text = this.btnStop;
             if ( this.txtBoxTest.Text.Trim() == "" )
             {
+                txtIsnotReadonly();
+                Printing();
                 MessageBox.Show( choiceFile );
             }
             else
@@ -499,7 +506,7 @@ namespace BRITETO.Printer.FunctionSimple
         {
             int i;
             string retStr = "";
-            txtinfo.Replace( "0x", "" );
+            txtinfo = txtinfo.Replace( "0x", "" );
             string[] ss = txtinfo.Split( new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries );
             byte[] bytes = new byte[ss.Length];
             int n = 0;
@@ -630,12 +637,16 @@ namespace BRITETO.Printer.FunctionSimple
             try
             {
                 // The interval is re-read on every send. Text that is not a number, or a value
-                // below 1, which Timer.Interval rejects, shows the message and nothing is sent.
+                // below 1, which Timer.Interval rejects, shows the message, ends the repetition
+                // and nothing is sent.
                 timeNum = Convert.ToInt32( txtTimeSet.Text.Trim() );
                 this.TimControl.Interval = timeNum;
             }
             catch ( Exception ex )
             {
+                TimControl.Enabled = false;
+                btnSending.Text = btnStart;
+                btnClear.Enabled = true;
                 MessageBox.Show( enterNumbers + ex );
                 return;
             }

@@ -43,8 +43,8 @@ namespace BRITETO.Printer.FunctionSimple
                     if (printer.IsPortOpen)
                     {
                         printer.ClosePort();
-                        _thisOpened = false;
                     }
+                    _thisOpened = false;
                 }
             }
 
@@ -87,11 +87,15 @@ namespace BRITETO.Printer.FunctionSimple
             {
                 this.txtPath.Text = ofdSelect.FileName;
                 string filename = this.txtPath.Text.Trim();
-                using (FileStream fs = File.Open(filename, FileMode.Open))
+                using (FileStream fs = File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     using (BinaryReader br = new BinaryReader(fs))
                     {
                         byte[] fileContent = new byte[1024];  //声明一个1k的缓冲区
+                        // One decoder for the whole file, so a character split across two blocks
+                        // is decoded whole.
+                        Decoder decoder = System.Text.Encoding.GetEncoding(printer.GetLanguageString()).GetDecoder();
+                        char[] chars = new char[System.Text.Encoding.GetEncoding(printer.GetLanguageString()).GetMaxCharCount(fileContent.Length)];
                         this.txtBoxTest.Text = "";
                         try
                         {
@@ -101,7 +105,7 @@ namespace BRITETO.Printer.FunctionSimple
                                 int iRead = (br.BaseStream.Read(fileContent, 0, fileContent.Length));
                                 // The encoding comes from the printer's language setting, so the
                                 // same bytes can show as different text depending on the printer.
-                                sRead = System.Text.Encoding.GetEncoding(printer.GetLanguageString()).GetString(fileContent, 0, iRead);//转成string 从字符编码码表找到对应的值进行编码。
+                                sRead = new string(chars, 0, decoder.GetChars(fileContent, 0, iRead, chars, 0, iRead < fileContent.Length));//转成string 从字符编码码表找到对应的值进行编码。
 
                                 // Hex mode shows "0x1B " style pairs, which PrintTestInfo parses
                                 // back into bytes.
@@ -293,10 +297,13 @@ namespace BRITETO.Printer.FunctionSimple
             // send showed 1 + 0, and this tick shows 1 + 1.
             SendCount++;
             this.btnSending.Text = btnStop;
-            // Returns before txtIsnotReadonly, so the fields stay read-only and the timer keeps
-            // ticking.
+            // An empty text box ends the repetition and unlocks the fields.
             if (this.txtBoxTest.Text.Trim() == "")
             {
+                TimControl.Enabled = false;
+                btnSending.Text = btnStart;
+                this.btnClear.Enabled = true;
+                txtIsnotReadonly();
                 MessageBox.Show(choiceFile);
                 return;
             }
@@ -429,12 +436,15 @@ namespace BRITETO.Printer.FunctionSimple
             try
             {
                 // A value that is not a number, or one below 1 (which Timer.Interval rejects),
-                // goes to the catch. The timer is not started and nothing is sent.
+                // goes to the catch. The timer is stopped and nothing is sent.
                 settime = Convert.ToInt32(this.txtTimeSet.Text.Trim());
                 TimControl.Interval = settime;
             }
             catch (Exception a)
             {
+                TimControl.Enabled = false;
+                btnSending.Text = btnStart;
+                this.btnClear.Enabled = true;
                 MessageBox.Show(enterNumbers + a);
                 return;
             }

@@ -48,11 +48,15 @@ namespace BRITETO.Tests
             string path = Path.GetTempFileName();
             File.WriteAllBytes( path, content );
             OpenFileDialog dialog = Dialogs.Get<OpenFileDialog>( form, "ofdSelect" );
-            Dialogs.Closing( Dialogs.Get<Button>( form, "btnSelectPath" ).PerformClick, f =>
+            // The file stays open for writing elsewhere, as in an editor, while it loads.
+            using ( new FileStream( path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite ) )
             {
-                Dialogs.Get<ComboBox>( dialog, "fileNameComboBox" ).Text = path;
-                Dialogs.Get<Button>( dialog, "openSaveButton" ).PerformClick();
-            } );
+                Dialogs.Closing( Dialogs.Get<Button>( form, "btnSelectPath" ).PerformClick, f =>
+                {
+                    Dialogs.Get<ComboBox>( dialog, "fileNameComboBox" ).Text = path;
+                    Dialogs.Get<Button>( dialog, "openSaveButton" ).PerformClick();
+                } );
+            }
         }
 
         private static void Pump( int milliseconds )
@@ -126,6 +130,14 @@ namespace BRITETO.Tests
             Assert.Equal( "打印测试 ABC", box.Text );
             Assert.Equal( new[] { "|" + MyResources.textSendSuccess }, Click( form, "btnSending" ) );
             Assert.Equal( data, standIn.Printed() );
+
+            // A character across the edge of the first block (409600 or 1024 bytes) is read whole.
+            BasePrinter utf8 = standIn.Printer( codePage: "utf-8" );
+            utf8.OpenPort();
+            Dialogs.Call( form, "SetPrinter", utf8 );
+            string text = "AB" + new string( '印', which == 1 ? 136533 : 342 );
+            LoadFile( form, Encoding.UTF8.GetBytes( text ) );
+            Assert.Equal( text, box.Text );
             Click( form, "btnClear" );
             Assert.Equal( "", box.Text + Dialogs.Get<TextBox>( form, "txtPath" ).Text );
             Click( form, "btnClose" );
@@ -145,6 +157,7 @@ namespace BRITETO.Tests
                 TextBox interval = Dialogs.Get<TextBox>( form, "txtTimeSet" );
                 interval.Text = "abc";
                 Assert.StartsWith( "|" + MyResources.enterNumbers, Click( form, "btnSending" ).Single() );
+                Assert.False( Dialogs.Get<Timer>( form, "TimControl" ).Enabled );
                 Assert.Empty( standIn.Printed() );
                 interval.Text = "500";
                 Assert.Empty( Click( form, "btnSending" ) );

@@ -20,9 +20,9 @@ namespace BRITETO.Tests
             Device.Start();
         }
 
-        public BasePrinter Printer( string model = "D31", bool isESC = true )
+        public BasePrinter Printer( string model = "D31", bool isESC = true, string codePage = "GB18030" )
         {
-            BasePrinter printer = new BasePrinter( "127.0.0.1", Device.Port, model, isESC, "GB18030" );
+            BasePrinter printer = new BasePrinter( "127.0.0.1", Device.Port, model, isESC, codePage );
             printer.ReadTimeout = 300;
             return printer;
         }
