@@ -329,12 +329,14 @@ namespace BRITETO.Printer.FunctionSimple
             FormBritetoComSet tmpf = new FormBritetoComSet();
             tmpf.SetPrinter( this.M_Printer );  //M_Printer 已经打开，OK
             tmpf.ShowDialog();
+            tmpf.Dispose();
         }
 
         private void btnSetBTFunction_Click(object sender, EventArgs e)
         {
             PrinterSetting.FormSetBTFunction tmpf = new PrinterSetting.FormSetBTFunction( this.M_Printer );
             tmpf.ShowDialog();
+            tmpf.Dispose();
         }
 
         protected override void Dispose( bool disposing )

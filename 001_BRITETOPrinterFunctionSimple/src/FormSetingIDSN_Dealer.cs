@@ -280,11 +280,12 @@ namespace BRITETO.Printer.FunctionSimple
                             if (checkFactoryInfo.Checked) printer.SetDeviceAnyInfo(txtFactoryInfo.Text.Trim(), Command.ESC_WRITE_FATORY);
                         }
                         // Shown only after all checked writes return without throwing. An
-                        // exception skips it, and the method still returns "".
+                        // exception skips it and is shown instead.
                         MessageBox.Show("Command is Send.");
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        CurrentProvider.ExceptionHandler.ProcessException(this, ex);
                     }
                     return "";
                 default:

@@ -260,6 +260,10 @@ namespace BRITETO.Tests
                 name.Text = new string( 'A', 33 );
                 Assert.Equal( new[] { "|printerName" + MyResources.tooLong + "32！" }, Click( form, "btnWrite" ) );
                 Assert.Equal( "P-58 打印机", GB18030.GetString( standIn.Device.Values[Command.PARA_PRINTERNAME] ) );
+
+                printer.ClosePort();
+                name.Text = "P-80";
+                Assert.DoesNotContain( "|Command is Send.", Assert.Single( Click( form, "btnWrite" ) ) );
             }
         }
 
