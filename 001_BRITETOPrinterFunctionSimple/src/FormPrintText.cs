@@ -310,27 +310,38 @@ namespace BRITETO.Printer.FunctionSimple
         private void btnSending_Click( object sender, EventArgs e )
         {
             // In block mode the text box is not checked. PrintTestInfo sends every stored
-            // block, and Printing starts the timer if repeat is on.
-            if ( isOutMemory )
+            // block, and Printing starts the timer if repeat is on. A failed send ends the
+            // repetition and is shown.
+            try
             {
-                //打印数据
-                Printing();
-            }
-            else
-            {
-                if ( txtBoxTest.Text.Trim() == "" )
+                if ( isOutMemory )
                 {
-                    MessageBox.Show( choiceFile );
-                    return;
+                    //打印数据
+                    Printing();
                 }
-                messageInfo = txtBoxTest.Text;
-                //打印数据
-                Printing();
+                else
+                {
+                    if ( txtBoxTest.Text.Trim() == "" )
+                    {
+                        MessageBox.Show( choiceFile );
+                        return;
+                    }
+                    messageInfo = txtBoxTest.Text;
+                    //打印数据
+                    Printing();
+                }
+                //判断是否自动清空显示区
+                if ( this.checkBoxClear.Checked && !checkBoxRecycle.Checked )
+                {
+                    FormPrintTextTest_Load( sender, e );
+                }
             }
-            //判断是否自动清空显示区
-            if ( this.checkBoxClear.Checked && !checkBoxRecycle.Checked )
+            catch ( Exception ex )
             {
-                FormPrintTextTest_Load( sender, e );
+                TimControl.Enabled = false;
+                btnSending.Text = btnStart;
+                btnClear.Enabled = true;
+                CurrentProvider.ExceptionHandler.ProcessException( this, ex );
             }
         }
 
@@ -436,7 +447,7 @@ namespace BRITETO.Printer.FunctionSimple
         {
             // The text boxes stay read-only while the send runs and are unlocked afterwards. The
             // button switches to Stop so the next click ends the repetition; an empty text box
-            // ends it at once.
+            // or a failed send ends it at once.
             txtIsReadonly();
             this.SendCount++;
             this.btnSending.Text = this.btnStop;
@@ -451,7 +462,15 @@ namespace BRITETO.Printer.FunctionSimple
                 if ( ( this.rbtnText.Checked && this.checkBoxRecycle.Checked ) ||
                     ( this.rbtnHex.Checked && this.checkBoxRecycle.Checked ) )
                 {
-                    timeSend( true );
+                    try
+                    {
+                        timeSend( true );
+                    }
+                    catch ( Exception ex )
+                    {
+                        Printing();
+                        CurrentProvider.ExceptionHandler.ProcessException( this, ex );
+                    }
                 }
                 txtIsnotReadonly();
             }

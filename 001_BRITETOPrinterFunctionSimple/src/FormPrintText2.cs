@@ -309,7 +309,18 @@ namespace BRITETO.Printer.FunctionSimple
             }
             if ((rbtnText.Checked && checkBoxRecycle.Checked) || (rbtnHex.Checked && checkBoxRecycle.Checked))
             {
-                timeSend(true);
+                // A failed send ends the repetition and is shown.
+                try
+                {
+                    timeSend(true);
+                }
+                catch (Exception ex)
+                {
+                    TimControl.Enabled = false;
+                    btnSending.Text = btnStart;
+                    this.btnClear.Enabled = true;
+                    CurrentProvider.ExceptionHandler.ProcessException(this, ex);
+                }
             }
 
             txtIsnotReadonly();

@@ -147,7 +147,7 @@ namespace BRITETO.Tests
         [Theory]
         [InlineData( 1 )]
         [InlineData( 2 )]
-        public void PrintTest_RepeatSend_SendsOnTheTimerUntilStop_AndRefusesABadInterval( int which )
+        public void PrintTest_RepeatSend_SendsOnTheTimerUntilStop_AndEndsOnABadIntervalOrAFailedSend( int which )
         {
             StandIn standIn = new StandIn();
             using ( Form form = PrintForm( standIn, which ) )
@@ -171,6 +171,15 @@ namespace BRITETO.Tests
                 Assert.Equal( sent, standIn.Printed().Length );
                 Assert.True( sent >= 2 );
                 Assert.EndsWith( MyResources.times, Dialogs.Get<Label>( form, "lblCount" ).Text );
+
+                // A send that fails, here on a port closed under the form, ends the repetition
+                // with one message; in print test 1 a single send shows it too.
+                Assert.Empty( Click( form, "btnSending" ) );
+                Dialogs.Get<BasePrinter>( form, "printer" ).ClosePort();
+                Assert.Single( Dialogs.Closing( () => Pump( 1300 ) ) );
+                Assert.Equal( MyResources.btnStart, send.Text );
+                Dialogs.Get<CheckBox>( form, "checkBoxRecycle" ).Checked = false;
+                if ( which == 1 ) Assert.DoesNotContain( MyResources.hexSendSuccess, Click( form, "btnSending" ).Single() );
             }
         }
 
