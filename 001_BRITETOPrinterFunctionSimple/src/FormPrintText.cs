@@ -338,9 +338,7 @@ namespace BRITETO.Printer.FunctionSimple
             }
             catch ( Exception ex )
             {
-                TimControl.Enabled = false;
-                btnSending.Text = btnStart;
-                btnClear.Enabled = true;
+                stopRepeat();
                 CurrentProvider.ExceptionHandler.ProcessException( this, ex );
             }
         }
@@ -353,9 +351,7 @@ namespace BRITETO.Printer.FunctionSimple
         {
             if ( btnSending.Text == btnStop )
             {
-                TimControl.Enabled = false;
-                btnSending.Text = btnStart;
-                btnClear.Enabled = true;
+                stopRepeat();
             }
             else
             {
@@ -454,7 +450,7 @@ namespace BRITETO.Printer.FunctionSimple
             if ( this.txtBoxTest.Text.Trim() == "" )
             {
                 txtIsnotReadonly();
-                Printing();
+                stopRepeat();
                 MessageBox.Show( choiceFile );
             }
             else
@@ -468,7 +464,7 @@ namespace BRITETO.Printer.FunctionSimple
                     }
                     catch ( Exception ex )
                     {
-                        Printing();
+                        stopRepeat();
                         CurrentProvider.ExceptionHandler.ProcessException( this, ex );
                     }
                 }
@@ -581,6 +577,16 @@ namespace BRITETO.Printer.FunctionSimple
         }
 
         /// <summary>
+        /// Ends repeated sending: stops the timer, and the button reads Start again.
+        /// </summary>
+        private void stopRepeat()
+        {
+            TimControl.Enabled = false;
+            btnSending.Text = btnStart;
+            btnClear.Enabled = true;
+        }
+
+        /// <summary>
         /// 设置文本框输入不可编辑
         /// </summary>
         public void txtIsReadonly()
@@ -663,9 +669,7 @@ namespace BRITETO.Printer.FunctionSimple
             }
             catch ( Exception ex )
             {
-                TimControl.Enabled = false;
-                btnSending.Text = btnStart;
-                btnClear.Enabled = true;
+                stopRepeat();
                 MessageBox.Show( enterNumbers + ex );
                 return;
             }

@@ -146,9 +146,7 @@ namespace BRITETO.Printer.FunctionSimple
                 // loaded and must differ for this to work.
                 if (btnSending.Text == btnStop)
                 {
-                    TimControl.Enabled = false;
-                    btnSending.Text = btnStart;
-                    this.btnClear.Enabled = true;
+                    stopRepeat();
                     return;
                 }
                 if (btnSending.Text == btnStart && rbtnHex.Checked && (checkBoxRecycle.Checked == false))
@@ -300,9 +298,7 @@ namespace BRITETO.Printer.FunctionSimple
             // An empty text box ends the repetition and unlocks the fields.
             if (this.txtBoxTest.Text.Trim() == "")
             {
-                TimControl.Enabled = false;
-                btnSending.Text = btnStart;
-                this.btnClear.Enabled = true;
+                stopRepeat();
                 txtIsnotReadonly();
                 MessageBox.Show(choiceFile);
                 return;
@@ -316,9 +312,7 @@ namespace BRITETO.Printer.FunctionSimple
                 }
                 catch (Exception ex)
                 {
-                    TimControl.Enabled = false;
-                    btnSending.Text = btnStart;
-                    this.btnClear.Enabled = true;
+                    stopRepeat();
                     CurrentProvider.ExceptionHandler.ProcessException(this, ex);
                 }
             }
@@ -394,6 +388,16 @@ namespace BRITETO.Printer.FunctionSimple
         }
         #endregion
 
+        /// <summary>
+        /// Ends repeated sending: stops the timer, and the button reads Start again.
+        /// </summary>
+        private void stopRepeat()
+        {
+            TimControl.Enabled = false;
+            btnSending.Text = btnStart;
+            this.btnClear.Enabled = true;
+        }
+
         public void txtIsReadonly()
         {
             this.txtPath.ReadOnly = true;
@@ -453,9 +457,7 @@ namespace BRITETO.Printer.FunctionSimple
             }
             catch (Exception a)
             {
-                TimControl.Enabled = false;
-                btnSending.Text = btnStart;
-                this.btnClear.Enabled = true;
+                stopRepeat();
                 MessageBox.Show(enterNumbers + a);
                 return;
             }
