@@ -261,8 +261,9 @@ namespace BRITETO.Printer.FunctionSimple
                     byte[] bytes = new byte[409600];
                     // One decoder for the whole file, so a character split across two blocks
                     // is decoded whole.
-                    Decoder decoder = Encoding.GetEncoding( printer.GetLanguageString() ).GetDecoder();
-                    char[] chars = new char[Encoding.GetEncoding( printer.GetLanguageString() ).GetMaxCharCount( bytes.Length )];
+                    Encoding encoding = Encoding.GetEncoding( printer.GetLanguageString() );
+                    Decoder decoder = encoding.GetDecoder();
+                    char[] chars = new char[encoding.GetMaxCharCount( bytes.Length )];
                     txtBoxTest.Text = "";
                     try
                     {

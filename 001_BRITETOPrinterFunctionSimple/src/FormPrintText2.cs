@@ -94,8 +94,9 @@ namespace BRITETO.Printer.FunctionSimple
                         byte[] fileContent = new byte[1024];  //声明一个1k的缓冲区
                         // One decoder for the whole file, so a character split across two blocks
                         // is decoded whole.
-                        Decoder decoder = System.Text.Encoding.GetEncoding(printer.GetLanguageString()).GetDecoder();
-                        char[] chars = new char[System.Text.Encoding.GetEncoding(printer.GetLanguageString()).GetMaxCharCount(fileContent.Length)];
+                        Encoding encoding = System.Text.Encoding.GetEncoding(printer.GetLanguageString());
+                        Decoder decoder = encoding.GetDecoder();
+                        char[] chars = new char[encoding.GetMaxCharCount(fileContent.Length)];
                         this.txtBoxTest.Text = "";
                         try
                         {
