@@ -45,9 +45,14 @@ namespace BRITETO.Tests
 
         private static void LoadFile( Form form, byte[] content )
         {
-            string path = Path.GetTempFileName();
+            // Each file gets a folder of its own, where the dialog opens: Mono's dialog can hang
+            // when it is closed while it still reads a fuller folder.
+            string folder = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() );
+            Directory.CreateDirectory( folder );
+            string path = Path.Combine( folder, "test.bin" );
             File.WriteAllBytes( path, content );
             OpenFileDialog dialog = Dialogs.Get<OpenFileDialog>( form, "ofdSelect" );
+            dialog.InitialDirectory = folder;
             // The file stays open for writing elsewhere, as in an editor, while it loads.
             using ( new FileStream( path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite ) )
             {
@@ -57,6 +62,7 @@ namespace BRITETO.Tests
                     Dialogs.Get<Button>( dialog, "openSaveButton" ).PerformClick();
                 } );
             }
+            Directory.Delete( folder, true );
         }
 
         private static void Pump( int milliseconds )
