@@ -392,7 +392,7 @@ namespace BRITETO.Printer.FunctionSimple
         {
             // Character 10 is what Ctrl+Enter produces; plain Enter gives 13 and is not handled
             // here. KeyPreview lets the form see the key before the focused control.
-            if ( e.KeyChar == ( char )10 )
+            if ( e.KeyChar == '\n' )
             {
                 this.btnSending_Click( sender, e );
             }
@@ -502,13 +502,11 @@ namespace BRITETO.Printer.FunctionSimple
         public string txtToHexToString( string Message )
         {
             StringBuilder sb = new StringBuilder();
-            byte messageByte;
             //利用图片获取的转码方式将字符串转成字节数组，这样支持常规字符串转码方式
             byte[] bytes = Encoding.GetEncoding( printer.GetLanguageString() ).GetBytes( Message );
             for ( int i = 0; i < bytes.Length; i++ )
             {
-                messageByte = bytes[i];
-                sb.AppendFormat( "0x{0:X2} ", messageByte );
+                sb.AppendFormat( "0x{0:X2} ", bytes[i] );
             }
             return sb.ToString();
         }
@@ -520,27 +518,18 @@ namespace BRITETO.Printer.FunctionSimple
         /// <returns></returns>
         public string hexToTxt( string txtinfo )
         {
-            int i;
-            string retStr = "";
             txtinfo = txtinfo.Replace( "0x", "" );
             string[] ss = txtinfo.Split( new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries );
             byte[] bytes = new byte[ss.Length];
             int n = 0;
-            foreach ( string s1 in ss )
-            {
-                s1.Replace( "0x", " " );
-                string a2 = string.Format( "0x{0}", s1 );
-            }
             //分割字符串，得到一个个代表单字符的{0-F}十六进制数
             foreach ( string s2 in ss )
             {
                 //将分割得到的字符串转化成10进制整数
-                i = Convert.ToInt32( s2, 16 );
-                bytes[n++] = ( byte )i;
+                bytes[n++] = ( byte )Convert.ToInt32( s2, 16 );
             }
             //按打印机的编码转回字符串
-            retStr = Encoding.GetEncoding( printer.GetLanguageString() ).GetString( bytes );
-            return retStr;
+            return Encoding.GetEncoding( printer.GetLanguageString() ).GetString( bytes );
         }
 
         /// <summary>
@@ -550,31 +539,8 @@ namespace BRITETO.Printer.FunctionSimple
         /// <returns></returns>
         public byte[] txtToHex( string Message )
         {
-            string retStr = "";
-            int j = 0;
-            int i = 0;
-
-            byte[] bytemsg = new byte[Encoding.GetEncoding( printer.GetLanguageString() ).GetByteCount( Message )];
-            for ( int m = 0; m < bytemsg.Length; m++ )
-            {
-                bytemsg[m] = 0;
-            }
-            byte messageByte;
             //利用图片获取的转码方式将字符串转成字节数组，这样支持常规字符串转码方式
-            byte[] bytes = Encoding.GetEncoding( printer.GetLanguageString() ).GetBytes( Message );
-            foreach ( byte b in bytes )
-            {
-                messageByte = b;
-                bytemsg[j++] = messageByte;
-            }
-            //将转成字符的字节数组转成10进制
-            foreach ( byte b in bytemsg )
-            {
-                int value = b;
-                retStr = string.Format( "0x{0:X2}", value ) + " ";
-                bytemsg[i++] = Convert.ToByte( retStr.Trim(), 16 );
-            }
-            return bytemsg;
+            return Encoding.GetEncoding( printer.GetLanguageString() ).GetBytes( Message );
         }
 
         /// <summary>
@@ -638,8 +604,7 @@ namespace BRITETO.Printer.FunctionSimple
                                 // Each token takes one or two hex digits. A non-hex token or one
                                 // above FF throws and is dropped, so "0x0A, FF zz 12" sends 0A FF
                                 // 12.
-                                byte flee = Convert.ToByte( value, 16 );
-                                command[count++] = flee;
+                                command[count++] = Convert.ToByte( value, 16 );
                             }
                         }
                         catch

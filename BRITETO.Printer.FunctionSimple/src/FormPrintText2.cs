@@ -181,14 +181,14 @@ namespace BRITETO.Printer.FunctionSimple
                     RecevNum = this.printer.ReadDataS(ref readData, 0, dataLength);
                     if (RecevNum > 0)
                     {
-                        StringBuilder k = new StringBuilder();
+                        StringBuilder received = new StringBuilder();
                         for (int i = 0; i < RecevNum; i++)
                         {
                             // Received bytes are shown as lowercase pairs without "0x", for
                             // example "1b 40 ".
-                            k.Append(readData[i].ToString("x2") + " ");
+                            received.Append(readData[i].ToString("x2") + " ");
                         }
-                        this.txtReceiveBuffer.Text += k.ToString();
+                        this.txtReceiveBuffer.Text += received.ToString();
                     }
                     MessageBox.Show(string.Format(MyResources.SendReceiveMessage, RecevNum));
                     #endregion
@@ -220,7 +220,7 @@ namespace BRITETO.Printer.FunctionSimple
         {
             // Char 10 is a line feed, which Ctrl+Enter produces. Plain Enter gives 13 and does not
             // send. KeyPreview lets the form see keys typed in the text boxes.
-            if (e.KeyChar == (char)10)
+            if (e.KeyChar == '\n')
             {
                 btnSending_Click(sender, e);
             }
@@ -334,58 +334,34 @@ namespace BRITETO.Printer.FunctionSimple
 
         public string txtToHexToString(string Message)
         {
-            StringBuilder rest = new StringBuilder();
-            byte bInfo;
+            StringBuilder buffer = new StringBuilder();
             // Encodes with the printer's language encoding and returns "0x41 " style pairs, one
             // per encoded byte.
             byte[] ibytes = System.Text.Encoding.GetEncoding(printer.GetLanguageString()).GetBytes(Message);
             for (int i = 0; i < ibytes.Length; i++)
             {
-                bInfo = ibytes[i];
-                rest.AppendFormat("0x{0:X2} ", bInfo);
+                buffer.AppendFormat("0x{0:X2} ", ibytes[i]);
             }
-            return rest.ToString();
+            return buffer.ToString();
         }
 
         public string hexToTxt(string txtinfo)
         {
-            int tmfonts;
-            string Message = "";
             // Every space-separated token is a byte in hex; empty tokens are skipped. The bytes are
             // decoded with the printer's encoding.
-            string[] hh = txtinfo.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            byte[] bytes = new byte[hh.Length];
+            string[] tokens = txtinfo.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            byte[] bytes = new byte[tokens.Length];
             int n = 0;
-            foreach (string txt in hh)
+            foreach (string txt in tokens)
             {
-                tmfonts = Convert.ToInt32(txt, 16);
-                bytes[n++] = (byte)tmfonts;
+                bytes[n++] = (byte)Convert.ToInt32(txt, 16);
             }
-            Message = System.Text.Encoding.GetEncoding(printer.GetLanguageString()).GetString(bytes);
-            return Message;
+            return System.Text.Encoding.GetEncoding(printer.GetLanguageString()).GetString(bytes);
         }
 
         public byte[] txtToHex(string Message)
         {
-            String s = "";
-            int j = 0, k = 0;
-            byte[] data = new byte[System.Text.Encoding.GetEncoding(printer.GetLanguageString()).GetByteCount(Message)];
-            for (int m = 0; m < data.Length; m++)
-                data[m] = 0x00;
-            byte bInfo;
-            byte[] ibytes = System.Text.Encoding.GetEncoding(printer.GetLanguageString()).GetBytes(Message);
-            foreach (byte i in ibytes)
-            {
-                bInfo = i;
-                data[j++] = bInfo;
-            }
-
-            foreach (int i in data)
-            {
-                s = string.Format("0x{0:X2}", i) + " ";
-                data[k++] = Convert.ToByte(s.Trim(), 16);
-            }
-            return data;
+            return System.Text.Encoding.GetEncoding(printer.GetLanguageString()).GetBytes(Message);
         }
         #endregion
 
@@ -427,23 +403,22 @@ namespace BRITETO.Printer.FunctionSimple
                 // and LF. Empty pieces are skipped, and any piece that is not a byte in hex is
                 // dropped silently by the empty catch. Example: "0x1B 0x40\r\n0A" gives five
                 // pieces and len 3, so 1B 40 0A is sent. "1FF" overflows and is dropped.
-                string[] sstr = info.Split(new char[] { ' ', ',', '\r', '\n' });
+                string[] values = info.Split(new char[] { ' ', ',', '\r', '\n' });
                 // Sized to the piece count, which can exceed the number of valid bytes, so only
                 // the first len entries are sent.
-                byte[] ssbay = new byte[sstr.Length];
-                foreach (string s1 in sstr)
+                byte[] command = new byte[values.Length];
+                foreach (string value in values)
                 {
                     try
                     {
-                        if (!string.IsNullOrEmpty(s1))
+                        if (!string.IsNullOrEmpty(value))
                         {
-                            byte s = Convert.ToByte(s1, 16);
-                            ssbay[len++] = s;
+                            command[len++] = Convert.ToByte(value, 16);
                         }
                     }
                     catch { }
                 }
-                printer.DirectIO(ssbay, 0, len);
+                printer.DirectIO(command, 0, len);
             }
         }
         public void timeSend(bool timeIsStart)
@@ -514,12 +489,12 @@ namespace BRITETO.Printer.FunctionSimple
                 RecevNum = this.printer.ReadDataS(ref readData, 0, dataLength);
                 if (RecevNum > 0)
                 {
-                    StringBuilder k = new StringBuilder();
+                    StringBuilder received = new StringBuilder();
                     for (int i = 0; i < RecevNum; i++)
                     {
-                        k.Append(readData[i].ToString("x2") + " ");
+                        received.Append(readData[i].ToString("x2") + " ");
                     }
-                    this.txtReceiveBuffer.Text += k.ToString();
+                    this.txtReceiveBuffer.Text += received.ToString();
                 }
                 MessageBox.Show(string.Format(MyResources.ReceiveMessage, RecevNum));
                 #endregion
