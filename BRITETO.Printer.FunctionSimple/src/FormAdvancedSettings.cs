@@ -122,7 +122,6 @@ namespace BRITETO.Printer.FunctionSimple
 
             string strBritetoPara5_COM_Cmd = "";
             string strBritetoPara5_COM = "";
-            bool blnDevError = true;
 
             if ( blnFormLoadDone == false )
             {
@@ -139,7 +138,6 @@ namespace BRITETO.Printer.FunctionSimple
                         if ( strBritetoPara5_COM_Cmd == GlobalCmnDalnerixVar.CurrBriteto.Get_Com_BritetoCfgCom_ValueOn() )
                         {
                             blnFunctionResult = true;
-                            blnDevError = false;
                         }
                     }
                 }
@@ -162,10 +160,7 @@ namespace BRITETO.Printer.FunctionSimple
         /// </summary>
         private void Act_ChkButtonRightsByPrinterType_btnBritetoComSet()
         {
-            bool blnTmpResult = false;
-
-            blnTmpResult = Act_GetBtnVisible_btnBritetoComSet();
-            if ( blnTmpResult == true )
+            if ( Act_GetBtnVisible_btnBritetoComSet() == true )
             {
                 btnBritetoComSet.Visible = true;
                 SetBtnPosi( btnBritetoComSet );
@@ -188,7 +183,6 @@ namespace BRITETO.Printer.FunctionSimple
 
             string strBritetoPara6_Bt_Cmd = "";
             string strBritetoPara6_Bt = "";
-            bool blnDevError = true;
 
             bool blnFormLoadDone = false;
 
@@ -214,7 +208,6 @@ namespace BRITETO.Printer.FunctionSimple
                             {
                                 blnTmpResult = false;
                                 btnSetBTFunction.Visible = false;//控制 隐藏 设置蓝牙功能 按钮     
-                                blnTmpResult = false;
                             }
                         }
                     }
@@ -263,7 +256,6 @@ namespace BRITETO.Printer.FunctionSimple
                         {
                             blnTmpResult = false;
                             btnSetBTFunction.Visible = false;//控制 隐藏 设置蓝牙功能 按钮  
-                            blnTmpResult = false;
                         }
                     }
                     else
@@ -300,16 +292,13 @@ namespace BRITETO.Printer.FunctionSimple
         /// </summary>
         private bool Act_Do_Init1( ref string tmpfTip )
         {
-            bool tmpfRetB = false;
-
             tmpfTip = "";
             if ( this.M_Printer.IsPortOpen == false )
             {
                 this.M_Printer.OpenPort();
             }
 
-            tmpfRetB = true;
-            return tmpfRetB;
+            return true;
         }
 
         /// <summary>
