@@ -43,9 +43,6 @@ namespace BRITETO.Printer
         /// <returns></returns>
         public static bool DoChkFTN_FormSetBTFunction_01()
         {
-            // The result is false until every list matches, so any mismatch returns false.
-            bool r_IsOK = false;
-              
             //////////////
             if (FTN_XiaoChenXi_Type1 != GlobalConst.FTN_XiaoChenXi_Type1)
             {
@@ -73,8 +70,7 @@ namespace BRITETO.Printer
             }
 
             // Reached only when all five local lists equal their GlobalConst counterparts.
-            r_IsOK = true;
-            return r_IsOK;
+            return true;
         }
 
     }
