@@ -119,14 +119,14 @@ namespace BRITETO.Printer.FunctionSimple
             resources.ApplyResources(this.btnWrite, "btnWrite");
             this.btnWrite.Name = "btnWrite";
             this.btnWrite.UseVisualStyleBackColor = true;
-            this.btnWrite.Click += new System.EventHandler(this.DO);
+            this.btnWrite.Click += new System.EventHandler(this.btnReadWrite_Click);
             // 
             // btnRead
             // 
             resources.ApplyResources(this.btnRead, "btnRead");
             this.btnRead.Name = "btnRead";
             this.btnRead.UseVisualStyleBackColor = true;
-            this.btnRead.Click += new System.EventHandler(this.DO);
+            this.btnRead.Click += new System.EventHandler(this.btnReadWrite_Click);
             // 
             // FormSetingIDSN_Dealer
             // 
@@ -233,7 +233,7 @@ namespace BRITETO.Printer.FunctionSimple
             return true;
         }
 
-        private void DO(object sender, EventArgs e)
+        private void btnReadWrite_Click(object sender, EventArgs e)
         {
             if (sender == this.btnRead)
             {
