@@ -1,5 +1,5 @@
+using System;
 using System.IO;
-using System.Text;
 
 namespace Common
 {
@@ -43,12 +43,7 @@ namespace Common
         public static void Cmds_Log( byte[] data, int offset, int count )
         {
             if ( isDebug == false || logFile == "" ) return;
-            StringBuilder sb = new StringBuilder();
-            for ( int i = offset; i < offset + count; i++ )
-            {
-                sb.AppendFormat( "{0:X2} ", data[i] );
-            }
-            File.AppendAllText( Path.Combine( baseDbgPath, logFile ), sb.ToString().TrimEnd() + "\r\n" );
+            File.AppendAllText( Path.Combine( baseDbgPath, logFile ), BitConverter.ToString( data, offset, count ).Replace( '-', ' ' ) + "\r\n" );
         }
     }
 }

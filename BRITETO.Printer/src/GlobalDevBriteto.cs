@@ -1,3 +1,4 @@
+using System;
 using System.Text;
 using BRITETO.Printer;
 
@@ -36,12 +37,7 @@ namespace Common
         {
             value = Printer.GetPrinterAnyInfo( Command.ESC_READ_PARA( key ) );
             if ( value == "" ) return false;
-            StringBuilder sb = new StringBuilder();
-            foreach ( byte b in Encoding.GetEncoding( Printer.GetLanguageString() ).GetBytes( value ) )
-            {
-                sb.AppendFormat( "{0:X2} ", b );
-            }
-            answer = sb.ToString().Trim();
+            answer = BitConverter.ToString( Encoding.GetEncoding( Printer.GetLanguageString() ).GetBytes( value ) ).Replace( '-', ' ' );
             return true;
         }
     }
