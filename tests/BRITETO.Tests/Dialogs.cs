@@ -14,8 +14,9 @@ namespace BRITETO.Tests
         public static T Get<T>( object owner, string name )
         {
             Type type = owner.GetType();
-            while ( type.GetField( name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public ) == null ) type = type.BaseType;
-            return ( T )type.GetField( name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public ).GetValue( owner );
+            FieldInfo field;
+            while ( ( field = type.GetField( name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public ) ) == null ) type = type.BaseType;
+            return ( T )field.GetValue( owner );
         }
 
         public static object Call( object owner, string name, params object[] args )
